@@ -1,0 +1,140 @@
+using MobileContacts.Core;
+using Microsoft.WindowsAzure.MobileServices;
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Windows.UI.Popups;
+
+namespace MobileContacts.Data
+{
+    public class ContactsViewModel : ViewModel
+    {
+        public ContactsViewModel()
+        {
+            AddNewCommand = new Command<object>(OnAddNew);
+            SaveCommand = new Command<Contact>(OnSave);
+            DeleteCommand = new Command<Contact>(OnDelete);
+            DetailsCommand = new Command<Contact>(OnDetails);
+            
+        }
+
+        private const string Url = "https://contacts-service.example/";
+        private const string AppplicationKey = "YOUR_APPLICATION_KEY";
+        private readonly MobileServiceClient _client = new MobileServiceClient(Url, AppplicationKey);
+
+        private IMobileServiceTable<Contact> _tableOfContacts;
+        public async Task Init()
+        {
+            var currentUser = await Authenticate(_client);
+            if (currentUser != null)
+            {
+                _tableOfContacts = _client.GetTable<Contact>();
+                
+                Contacts = _tableOfContacts.ToCollectionView();
+            }
+            else
+            {
+                var dialog = new MessageDialog("Error logging in");
+                dialog.ShowAsync(); 
+            }
+        }
+
+        MobileServiceCollectionView<Contact> _contacts;
+
+        public MobileServiceCollectionView<Contact> Contacts
+        {
+            get { return _contacts; }
+            protected set { SetProperty(ref _contacts, value); }
+        }
+
+        Command<Contact> _saveCommand;
+        Command<Contact> _deleteCommand;
+        Command<object> _addNewCommand;
+        Command<Contact> _detailsCommand;
+
+        private Contact _currentContact;
+
+
+        public Command<Contact> SaveCommand
+        {
+            get { return _saveCommand; }
+            set { SetProperty(ref _saveCommand, value); }
+        }
+
+        public Command<Contact> DeleteCommand
+        {
+            get { return _deleteCommand; }
+            set { SetProperty(ref _deleteCommand, value); }
+        }
+
+        public Command<object> AddNewCommand
+        {
+            get { return _addNewCommand; }
+            set { SetProperty(ref _addNewCommand, value); }
+        }
+
+        public Command<Contact> DetailsCommand
+        {
+            get { return _detailsCommand; }
+            set { SetProperty(ref _detailsCommand, value); }
+        }
+
+        public void OnAddNew(object parameter)
+        {
+            CurrentContact = new Contact();
+            Navigate<EditContactPage>(this);
+        }
+
+        public void OnDelete(Contact contact)
+        {
+            if(contact != null)
+            {
+                
+                _tableOfContacts.DeleteAsync(contact);
+
+                OnGoBack(null);
+            }
+        }
+
+        public void OnSave(Contact contact)
+        {
+
+            if (contact != null)
+            {
+                if (contact.id == 0)
+                {
+                    if (!Contacts.Contains(contact))
+                    {
+                        Contacts.Add(contact);
+                    }
+
+                    _tableOfContacts.InsertAsync(contact);
+                }
+                else
+                {
+                    _tableOfContacts.UpdateAsync(contact);
+                }
+            }
+        }
+
+
+
+
+        public void OnDetails(Contact contact)
+        {
+            CurrentContact = contact;
+            Navigate<EditContactPage>(this);
+            
+        }
+
+        public Contact CurrentContact
+        {
+            get { return _currentContact; }
+            set { SetProperty(ref _currentContact, value); }
+        }
+
+
+
+
+}
+}
