@@ -1,6 +1,7 @@
 // A small working replacement for the Windows Azure Mobile Services client library and for the
 // service behind the app's URL: its tables live in memory for as long as the process runs, shared
 // by every client of the same URL. Sign-in is a plain stand-in that needs no network.
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -68,18 +69,28 @@ namespace Microsoft.WindowsAzure.MobileServices
         public Task InsertAsync(T instance)
         {
             _idProperty.SetValue(instance, ++_lastId);
-            return UpdateAsync(instance);
+            _rows[_lastId] = JsonSerializer.Serialize(instance);
+            return Task.CompletedTask;
         }
 
+        // As on the service, an update or a delete of a row that is not there fails.
         public Task UpdateAsync(T instance)
         {
-            _rows[(int)_idProperty.GetValue(instance)] = JsonSerializer.Serialize(instance);
+            int id = (int)_idProperty.GetValue(instance);
+            if (!_rows.ContainsKey(id))
+            {
+                return Task.FromException(new InvalidOperationException("Not Found"));
+            }
+            _rows[id] = JsonSerializer.Serialize(instance);
             return Task.CompletedTask;
         }
 
         public Task DeleteAsync(T instance)
         {
-            _rows.Remove((int)_idProperty.GetValue(instance));
+            if (!_rows.Remove((int)_idProperty.GetValue(instance)))
+            {
+                return Task.FromException(new InvalidOperationException("Not Found"));
+            }
             return Task.CompletedTask;
         }
 

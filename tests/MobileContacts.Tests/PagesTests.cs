@@ -1,4 +1,8 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using Microsoft.WindowsAzure.MobileServices;
 using MobileContacts.Data;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
@@ -89,6 +93,25 @@ namespace MobileContacts.Tests
             viewModel.DetailsCommand.Execute(Listed(id));
             viewModel.DeleteCommand.Execute(viewModel.CurrentContact);
             Assert.Null(Listed(id));
+        }
+
+        [Fact]
+        public async Task SaveAndDeleteOfAContactDeletedElsewhereShowAnErrorAndStayOnThePage()
+        {
+            int id = AddContact("Edsger", "Dijkstra").id;
+            var viewModel = MainViewModel();
+            var contact = Listed(id);
+            viewModel.DetailsCommand.Execute(contact);
+            var page = ShownPage();
+            await new MobileServiceClient("https://contacts-service.example/", null).GetTable<Contact>().DeleteAsync(contact);
+            var console = Console.Out;
+            var shown = new StringWriter();
+            Console.SetOut(shown);
+            viewModel.SaveCommand.Execute(contact);
+            viewModel.DeleteCommand.Execute(contact);
+            Console.SetOut(console);
+            Assert.Equal("Error saving contact" + shown.NewLine + "Error deleting contact" + shown.NewLine, shown.ToString());
+            Assert.Same(page, ShownPage());
         }
 
         [Fact]

@@ -85,34 +85,50 @@ namespace MobileContacts.Data
             Navigate<EditContactPage>(this);
         }
 
-        public void OnDelete(Contact contact)
+        public async void OnDelete(Contact contact)
         {
             if(contact != null)
             {
-                
-                _tableOfContacts.DeleteAsync(contact);
+                try
+                {
+                    await _tableOfContacts.DeleteAsync(contact);
+                }
+                catch (Exception)
+                {
+                    var dialog = new MessageDialog("Error deleting contact");
+                    await dialog.ShowAsync();
+                    return;
+                }
 
                 OnGoBack(null);
             }
         }
 
-        public void OnSave(Contact contact)
+        public async void OnSave(Contact contact)
         {
 
             if (contact != null)
             {
-                if (contact.id == 0)
+                try
                 {
-                    if (!Contacts.Contains(contact))
+                    if (contact.id == 0)
                     {
-                        Contacts.Add(contact);
-                    }
+                        await _tableOfContacts.InsertAsync(contact);
 
-                    _tableOfContacts.InsertAsync(contact);
+                        if (!Contacts.Contains(contact))
+                        {
+                            Contacts.Add(contact);
+                        }
+                    }
+                    else
+                    {
+                        await _tableOfContacts.UpdateAsync(contact);
+                    }
                 }
-                else
+                catch (Exception)
                 {
-                    _tableOfContacts.UpdateAsync(contact);
+                    var dialog = new MessageDialog("Error saving contact");
+                    await dialog.ShowAsync();
                 }
             }
         }
