@@ -19,8 +19,8 @@ namespace MobileContacts.Data
         }
 
         private const string Url = "https://contacts-service.example/";
-        private const string AppplicationKey = "YOUR_APPLICATION_KEY";
-        private readonly MobileServiceClient _client = new MobileServiceClient(Url, AppplicationKey);
+        private const string ApplicationKey = "YOUR_APPLICATION_KEY";
+        private readonly MobileServiceClient _client = new MobileServiceClient(Url, ApplicationKey);
 
         private IMobileServiceTable<Contact> _tableOfContacts;
         public async Task Init()
