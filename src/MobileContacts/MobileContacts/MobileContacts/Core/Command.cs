@@ -8,15 +8,15 @@ namespace MobileContacts.Core
         readonly Action<T> _executeMethod;
         readonly Func<T, bool> _canExecuteMethod;
 
-        public Command(Action<T> executemethod, Func<T, bool> canExecuteMethod)
+        public Command(Action<T> executeMethod, Func<T, bool> canExecuteMethod)
         {
-            _executeMethod = executemethod;
+            _executeMethod = executeMethod;
             _canExecuteMethod = canExecuteMethod;
         }
 
-        public Command(Action<T> executemethod)
+        public Command(Action<T> executeMethod)
         {
-            _executeMethod = executemethod;
+            _executeMethod = executeMethod;
         }
 
         public bool CanExecute(object parameter)
